@@ -14,7 +14,6 @@ namespace CheckEnv
                 const string Source = @"[numthreads(1, 1, 1)] void CSMain(uint3 DTid : SV_DispatchThreadID) { }";
                 // The result is discarded; only whether compilation throws matters.
                 ShaderBytecode.Compile(
-
                     Source,
                     "CSMain",
                     "cs_5_0",
@@ -26,7 +25,6 @@ namespace CheckEnv
                 return true;
             }
             catch
-
             {
                 return false;
             }

@@ -14,7 +14,6 @@ namespace CheckEnv
                 using (new Device(DriverType.Hardware, DeviceCreationFlags.None, FeatureLevel.Level_11_0))
                     return true;
             }
-
             catch
             {
                 return false;

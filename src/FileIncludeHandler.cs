@@ -10,7 +10,6 @@ namespace CheckEnv
     /// CallbackBase supplies the native callback plumbing.
     /// </summary>
     internal class FileIncludeHandler : CallbackBase, Include
-
     {
         public static FileIncludeHandler Default { get; } = new FileIncludeHandler();
 
